@@ -5,20 +5,12 @@ using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
 
-// The stand-in's clock, the console, the save folder and EndChoice are static.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class SaveSystemTests
+public class SaveSystemTests : GameTest
 {
     [Serializable]
     public class OtherSave
     {
         public int end = 3;
-    }
-
-    public SaveSystemTests()
-    {
-        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
     }
 
     [Fact]
