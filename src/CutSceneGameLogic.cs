@@ -62,8 +62,7 @@ public class CutSceneGameLogic : MonoBehaviour
     {
         // 6.5 s plus the 0.5 s start delay puts the fade-in at 7 s and the fade-out at 9 s.
         yield return new WaitForSeconds(6.5f);
-        // Plays whatever clip the component already has; promHouseFadeIn is never assigned to it
-        // here.
+        promhouseAnimation.clip = promHouseFadeIn;
         promhouseAnimation.Play();
         yield return new WaitForSeconds(2.0f);
         promhouseAnimation.clip = promHouseFadeOut;

@@ -12,6 +12,7 @@ public class CutSceneTests : GameTest
             "[0.00] soundAudSource mute True",
             "[0.00] soundAudSource volume 0.5",
             "[0.50] soundAudSource plays carIntoDriveway (mute True, volume 0.5)",
+            "[7.00] promhouseAnimation plays promHouseFadeIn",
             "[7.00] soundAudSource plays doorOpening (mute True, volume 0.5)",
             "[9.00] promhouseAnimation plays promHouseFadeOut",
             "[9.25] soundAudSource plays doorClosing (mute True, volume 0.5)",
