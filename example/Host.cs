@@ -30,20 +30,30 @@ public static class Host
 
     public static void Main(string[] args)
     {
-        Load(args.Length > 0 ? int.Parse(args[0]) : 1);
+        Play(args.Length > 0 ? int.Parse(args[0]) : 1, Presses());
+    }
+
+    ///<summary>
+    ///Loads the scene and runs its time out, then presses each button in turn until the game quits
+    ///</summary>
+    public static void Play(int buildIndex, IEnumerable<string> buttons)
+    {
+        Load(buildIndex);
         Run();
-        string line;
-        while (!quit && (line = Prompt()) != null)
+        using (IEnumerator<string> button = buttons.GetEnumerator())
         {
-            Press(line.Trim());
-            Run();
+            while (!quit && button.MoveNext())
+            {
+                Press(button.Current);
+                Run();
+            }
         }
     }
 
     ///<summary>
     ///Stops the scene before, creates the scene's scripts, fills their fields, then calls Awake and Start
     ///</summary>
-    public static void Load(int buildIndex)
+    private static void Load(int buildIndex)
     {
         Time.LoadLevel();
         if (!scenes.TryGetValue(buildIndex, out Type[] types))
@@ -80,7 +90,7 @@ public static class Host
     ///<summary>
     ///Runs game time on until no coroutine waits, or the game quits
     ///</summary>
-    public static void Run()
+    private static void Run()
     {
         while (!quit && Time.RunNext())
         {
@@ -90,7 +100,7 @@ public static class Host
     ///<summary>
     ///Calls the public method of that name on the scene's scripts, as a button's click does
     ///</summary>
-    public static void Press(string button)
+    private static void Press(string button)
     {
         foreach (MonoBehaviour script in scripts)
         {
@@ -112,12 +122,20 @@ public static class Host
         }
     }
 
-    private static string Prompt()
+    private static IEnumerable<string> Presses()
     {
-        if (!Console.IsInputRedirected)
+        while (true)
         {
-            Console.Write("> ");
+            if (!Console.IsInputRedirected)
+            {
+                Console.Write("> ");
+            }
+            string line = Console.ReadLine();
+            if (line == null)
+            {
+                yield break;
+            }
+            yield return line.Trim();
         }
-        return Console.ReadLine();
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -31,17 +30,11 @@ public abstract class GameTest : IDisposable
     }
 
     /// <summary>
-    /// Loads the scene as the example does, runs its time out, then presses each button in turn.
+    /// Plays the scene and the buttons as the example does, and gives back the printed lines.
     /// </summary>
     protected string[] Play(int buildIndex, params string[] buttons)
     {
-        Host.Load(buildIndex);
-        Host.Run();
-        foreach (string button in buttons)
-        {
-            Host.Press(button);
-            Host.Run();
-        }
+        Host.Play(buildIndex, buttons);
         return output.ToString().Split(Environment.NewLine);
     }
 
