@@ -28,7 +28,7 @@ public class AftermathGameLogic : MonoBehaviour
 
     //variables
     private int endChoice, brianChoice;
-    private bool soundEnabled, musicEnabled;
+    private bool soundEnabled, musicEnabled, end5Started;
     private float soundVolume, musicVolume;
 
     //AudioSource
@@ -93,9 +93,11 @@ public class AftermathGameLogic : MonoBehaviour
 
     public void End5Button()
     {
-        // End5 already starts this coroutine, so calling this button on ending 5 runs the closing
-        // sequence twice.
-        StartCoroutine(End5Enumerator());
+        // On ending 5, End5 has already started the closing sequence, so it is not started again.
+        if (!end5Started)
+        {
+            StartCoroutine(End5Enumerator());
+        }
     }
 
     public void ExitButton()
@@ -222,6 +224,7 @@ public class AftermathGameLogic : MonoBehaviour
 
     IEnumerator End5Enumerator()
     {
+        end5Started = true;
         // The 24 s wait is timed from the moment ending 5 appears.
         yield return new WaitForSeconds(24.0f);
         carAnimation.clip = endsDisappearing;

@@ -33,12 +33,11 @@ public static class SaveSystem
             // The binder rejects every type except PlayerData, so a file holding anything else
             // makes Deserialize throw.
             formatter.Binder = new PlayerDataBinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
 
             // The cast gives null if the object is not a PlayerData; callers then skip applying
             // settings.
             PlayerData data = formatter.Deserialize(stream) as PlayerData;
-            stream.Close();
 
             return data;
         }

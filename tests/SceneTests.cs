@@ -136,9 +136,11 @@ public class PromTests : GameTest
 public class AftermathTests : GameTest
 {
     [Fact]
-    public void Ending5FollowsTheCarAndCrashesThenGoesOnToTheClosingMessage()
+    public void Ending5FollowsTheCarAndCrashesThenGoesOnToTheClosingMessageOnce()
     {
-        AssertInOrder(Play(3),
+        string[] printed = Play(3, "End5Button");
+
+        AssertInOrder(printed,
             "[0.00] aftermathCanvas on",
             "[0.00] carAnimation plays carAppearing",
             "[0.00] soundAudSource plays carDriving (mute False, volume 1)",
@@ -152,6 +154,7 @@ public class AftermathTests : GameTest
             "[32.50] driveDontFlyCanvas on",
             "[32.50] driveDontFlyAnimation plays driveDontFly",
             "[32.50] soundAudSource plays driveDontFlyShout (mute False, volume 1)");
+        Assert.Single(printed, line => line.Contains("driveDontFlyShout"));
     }
 
     [Fact]
